@@ -22,25 +22,14 @@ public class syvidor
         {
             HttpWebRequest request = WebRequest.Create(Web) as HttpWebRequest;
 
-            Stream requestStream = new MemoryStream();
-            StreamWriter swRequestWriter = new StreamWriter(requestStream, Encoding.Default);
-            swRequestWriter.Write(postData);
-            swRequestWriter.Flush();
-            // Measure the byte count by writing the same text with the same encoding into memory,
-            // since ContentLength must match the bytes later sent. Flush first so Length counts
-            // them all.
-            long length = requestStream.Length;
-            // Closing also disposes the memory stream, so Length is read before this.
-            swRequestWriter.Close();
-
+            byte[] data = Encoding.Default.GetBytes(postData);
 
             request.ContentType = "application/x-www-form-urlencoded";//可以在这里设置编码方式防止乱码
-            request.ContentLength = length;
+            request.ContentLength = data.Length;
             request.Method = "POST";
             Stream requestStream2 = request.GetRequestStream();
-            swRequestWriter = new StreamWriter(requestStream2, Encoding.Default);
-            swRequestWriter.Write(postData);
-            swRequestWriter.Close();
+            requestStream2.Write(data, 0, data.Length);
+            requestStream2.Close();
 
             HttpWebResponse response = request.GetResponse() as HttpWebResponse;
             Stream stream = response.GetResponseStream();
