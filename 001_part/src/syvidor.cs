@@ -32,17 +32,23 @@ public class syvidor
             requestStream2.Close();
 
             HttpWebResponse response = request.GetResponse() as HttpWebResponse;
-            Stream stream = response.GetResponseStream();
+            try
+            {
+                Stream stream = response.GetResponseStream();
 
-            // The reply is decoded with the system default code page, whatever charset the server
-            // declares.
-            Encoding encoding = Encoding.Default;
-            StreamReader reader = new StreamReader(stream, encoding);
+                // The reply is decoded with the system default code page, whatever charset the server
+                // declares.
+                Encoding encoding = Encoding.Default;
+                StreamReader reader = new StreamReader(stream, encoding);
 
-            strResult = reader.ReadToEnd();
+                strResult = reader.ReadToEnd();
 
-            reader.Close();
-            response.Close();
+                reader.Close();
+            }
+            finally
+            {
+                response.Close();
+            }
             return strResult;
         }
         catch (Exception e)
@@ -86,12 +92,18 @@ public class syvidor
         string url2 = UrlEncode(url, enc);//采用指定编码用在参数上
         HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url2);
         HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-        Stream stream = response.GetResponseStream();
-        StreamReader reader = new StreamReader(stream, enc);
-        string text = reader.ReadToEnd();
-        reader.Close();
-        response.Close();
-        return text;
+        try
+        {
+            Stream stream = response.GetResponseStream();
+            StreamReader reader = new StreamReader(stream, enc);
+            string text = reader.ReadToEnd();
+            reader.Close();
+            return text;
+        }
+        finally
+        {
+            response.Close();
+        }
     }
     /// <summary>
     /// 用Get方式加载URL内容 采用GB2312编码
