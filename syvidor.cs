@@ -27,9 +27,9 @@ public class syvidor
             request.ContentType = "application/x-www-form-urlencoded";//可以在这里设置编码方式防止乱码
             request.ContentLength = data.Length;
             request.Method = "POST";
-            Stream requestStream2 = request.GetRequestStream();
-            requestStream2.Write(data, 0, data.Length);
-            requestStream2.Close();
+            Stream requestStream = request.GetRequestStream();
+            requestStream.Write(data, 0, data.Length);
+            requestStream.Close();
 
             HttpWebResponse response = request.GetResponse() as HttpWebResponse;
             try
